@@ -32,8 +32,10 @@ using UnityEngine;
 		public void  Touch2 (){
 			int i = 0;
 			 
-			// With no touches the loop below does not run, so zero the inputs here.
+			// With no touches the loop below does not run, so zero the inputs and release the latches here.
 			if (Input.touchCount == 0){ 
+				gas = 0;
+				brake = 0;
 				CarMain.forwardValueInput = 0;
 				CarMain.handbrakeValueInput = 0;
 			}
@@ -41,19 +43,19 @@ using UnityEngine;
 			for (i = 0; i < Input.touches.Length; i++) {
 				Touch touch = Input.touches[i];
 				
-				// Gas latches at 1 while any touch is over the button. Only a touch that ends over
-				// the button clears it.
+				// Gas latches at 1 while any touch is over the button. A touch that ends or is cancelled
+				// over the button clears it, and so does lifting every touch.
 				if( touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved|| touch.phase == TouchPhase.Stationary){
 					if(gasButton.HitTest(touch.position))
 						gas = 1;
 				}
-				if(touch.phase == TouchPhase.Ended && gasButton.HitTest(touch.position))	gas = 0;
+				if((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && gasButton.HitTest(touch.position))	gas = 0;
 				
 				if( touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved|| touch.phase == TouchPhase.Stationary){
 					if(brakeButton.HitTest(touch.position))
 						brake = 1;
 				}
-				if(touch.phase == TouchPhase.Ended && brakeButton.HitTest(touch.position))	brake = 0;
+				if((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && brakeButton.HitTest(touch.position))	brake = 0;
 				
 				// The gear flips only when a touch ends over its button, so one tap flips it once.
 				// Start sets 1, so taps alternate 1 and -1 and show VitesR or vitesF.

@@ -52,6 +52,12 @@ public class JobTests
 		Frame(T(2, TouchPhase.Began, 650, 50));
 		Frame();
 		Assert.Equal(0, CarMain.forwardValueInput);
+		Frame(T(3, TouchPhase.Began, 650, 50), T(4, TouchPhase.Began, 500, 50));
+		Frame(T(3, TouchPhase.Ended, 300, 300), T(4, TouchPhase.Canceled, 500, 50), T(5, TouchPhase.Began, 110, 200));
+		Assert.Equal(0, CarMain.handbrakeValueInput);
+		Frame();
+		Frame(T(5, TouchPhase.Began, 110, 200));
+		Assert.Equal(0, CarMain.forwardValueInput);
 	}
 
 	[Fact]
