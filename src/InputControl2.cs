@@ -60,15 +60,12 @@ using UnityEngine;
 				// The gear flips only when a touch ends over its button, so one tap flips it once.
 				// Start sets 1, so taps alternate 1 and -1 and show VitesR or vitesF.
 				if(touch.phase == TouchPhase.Ended && vitesButton.HitTest(touch.position)){
-					int v = CarMain.vites;
-					if(v == 1){
-						v = v * -1;
-						CarMain.vites = v ;
+					if(CarMain.vites == 1){
+						CarMain.vites = -CarMain.vites;
 						vitesButton.texture = Resources.Load("Textures/VitesR", typeof(Texture2D)) as Texture2D;
 					}	
 					else{
-						v = v * -1;
-						CarMain.vites = v;
+						CarMain.vites = -CarMain.vites;
 						vitesButton.texture = Resources.Load("Textures/vitesF", typeof(Texture2D)) as Texture2D;		
 					}
 				}
@@ -118,8 +115,7 @@ using UnityEngine;
 		}
 		
 		public void  Mouse (){
-			Vector2 touchedPos = new Vector2(0,0);
-			touchedPos = Input.mousePosition;
+			Vector2 touchedPos = Input.mousePosition;
 			if( gasButton.HitTest(touchedPos  ))
 				CarMain.forwardValueInput = 1; 
 			else 	CarMain.forwardValueInput = 0; 

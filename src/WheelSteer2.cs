@@ -54,8 +54,7 @@ public class WheelSteer2 : MonoBehaviour
 	public virtual  void  DireksiyonMouse ()
 	{
 		
-		Vector2 mousePos=new Vector2(0,0);
-		mousePos=Input.mousePosition;
+		Vector2 mousePos=Input.mousePosition;
 		if(direksiyonTutuluyor)
 		{
 			
