@@ -80,7 +80,7 @@ using UnityEngine;
 		
 		public void  Touch (){
 			int i=0;
-			Vector2 touchedPos = new Vector2(0,0);
+			Vector2 touchedPos = Vector2.zero;
 			if (Input.touchCount == 0){ 
 				CarMain.forwardValueInput = 0;
 				CarMain.handbrakeValueInput = 0;

@@ -107,7 +107,7 @@ public class WheelSteer2 : MonoBehaviour
 	public virtual  void  Direksiyon ()
 	{   Touch touch;
 		int i;
-		Vector2 parmakKonum=new Vector2(0,0);
+		Vector2 parmakKonum=Vector2.zero;
 		if(direksiyonTutuluyor)
 		{
 			for(i=0;i<Input.touches.Length;i++)
